@@ -47,6 +47,11 @@ public class DradevexIncentSDK : MonoBehaviour {
 			unityGate.CallStatic("HasPendingRewards", activity);
 		}));
 	}
+
+	/// The incent bridge's answer, through UnitySendMessage: the reward's amount becomes continues.
+	public void RewardReceived(string amount) {
+		PlayerPrefs.SetInt(Constants.PREFS_CONTINUES, PlayerPrefs.GetInt(Constants.PREFS_CONTINUES) + int.Parse(amount));
+	}
 	
 
 	[DllImport("__Internal")]

@@ -7,7 +7,7 @@ public class GetDataFromURL : MonoBehaviour {
 
 	private string image_url;
 	private string click_url;
-	private string DRADEVEX_CROSSVENDING_URL = "https://apps.crossselling.example/cross_selling/index.php";
+	public string DRADEVEX_CROSSVENDING_URL = "https://apps.crossselling.example/cross_selling/index.php";
 	private string APP_BUNDLE = "com.dradevex.bouncingfish";
 	private AndroidJavaClass unityPlayer;
 	private AndroidJavaObject activity;
