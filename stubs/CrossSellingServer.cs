@@ -1,6 +1,6 @@
 // Stand-in for the maker's cross-selling (house-ads) server, which is not rebuilt: on 127.0.0.1, on a free port, it
-// answers the banner's POST with JSON whose url_image is a blank PNG that it serves itself and whose google_play is
-// the store link of an app other than the one posted (the form's "skip").
+// serves a blank PNG at banner.png and answers any other address with JSON whose url_image is that PNG and whose
+// google_play is the store link of an app other than the one posted (the form's "skip").
 using System;
 using System.IO;
 using System.Linq;
@@ -32,7 +32,7 @@ public static class CrossSellingServer {
 
 	static void Answer(HttpListenerContext context, string root) {
 		byte[] body = blankPng;
-		if (context.Request.HttpMethod == "POST") {
+		if (!context.Request.Url.AbsolutePath.EndsWith("banner.png")) {
 			string skip = HttpUtility.ParseQueryString(new StreamReader(context.Request.InputStream).ReadToEnd())["skip"];
 			body = JsonSerializer.SerializeToUtf8Bytes(new {
 				url_image = root + "banner.png",

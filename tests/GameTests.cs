@@ -178,7 +178,7 @@ public class GameTests : IDisposable {
 		Swim();
 		Bounce();
 		Engine.Frame();
-		Assert.Equal(reported, Logged("Social.ReportProgress(YOUR_ACHIEVEMENT_ID_12, 12)"));
+		Assert.Equal(reported, Logged("Social.ReportProgress(YOUR_ACHIEVEMENT_ID_12, 100)"));
 	}
 
 	[Fact]
@@ -261,10 +261,13 @@ public class GameTests : IDisposable {
 	}
 
 	[Fact]
-	public void FailedRequestLeavesTheBannerWithoutAnImageAndTheGamePlaying() {
+	public void FailedRequestOrNoImageLeavesTheBannerWithoutAnImageAndTheGamePlaying() {
 		Scene.Build("http://127.0.0.1:1/cross_selling/index.php");
 		Frames(0.1f);
+		GameObject.Find("CrossSelling").SendMessage("ParseJSON", "{\"url_image\": \"" + CrossSellingServer.Url + "\"}");
+		Frames(0.1f);
 		Assert.Null(GameObject.Find("CrossSelling").GetComponent<SpriteRenderer>().sprite);
+		Assert.False(Logged("crosseling_mostrado"));
 		Swim();
 		Assert.Equal(3, body.velocity.x);
 	}

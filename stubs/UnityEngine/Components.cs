@@ -1,7 +1,10 @@
 // Stand-in for Unity (UnityEngine): the components and assets the scripts use. State is kept; nothing is drawn,
 // and physics is only gravity and forces on a Rigidbody2D's velocity. Sounds played and stopped go to the host log.
+using System;
+using System.Buffers.Binary;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text;
 
 namespace UnityEngine {
 
@@ -51,6 +54,16 @@ namespace UnityEngine {
 
 	public class Texture2D : Object {
 		public int width, height;
+		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+
+		/// Takes the width and height of PNG data; false, the texture unchanged, when the data is no PNG.
+		public bool LoadImage(byte[] data) {
+			if (data.Length <= 24 || Encoding.ASCII.GetString(data, 1, 3) != "PNG")
+				return false;
+			width = BinaryPrimitives.ReadInt32BigEndian(data.AsSpan(16));
+			height = BinaryPrimitives.ReadInt32BigEndian(data.AsSpan(20));
+			return true;
+		}
 	}
 
 	public class Animator : Behaviour {

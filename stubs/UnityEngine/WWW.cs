@@ -1,7 +1,6 @@
 // Stand-in for Unity's WWW: a real HTTP request, made at once (the form's fields posted), with the answer's text,
-// its error, and a texture of the width and height of the PNG that came back.
+// its error, and a texture of the PNG that came back (as in Unity, an 8x8 placeholder when no image came back).
 using System;
-using System.Buffers.Binary;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Text;
@@ -10,7 +9,7 @@ namespace UnityEngine {
 
 	public class WWW {
 		static HttpClient http = new HttpClient();
-		byte[] bytes = new byte[0];
+		public byte[] bytes = new byte[0];
 		public string error;
 
 		public WWW(string url, WWWForm form = null) {
@@ -26,9 +25,13 @@ namespace UnityEngine {
 
 		public string text => Encoding.UTF8.GetString(bytes);
 
-		public Texture2D texture => bytes.Length > 24 && Encoding.ASCII.GetString(bytes, 1, 3) == "PNG"
-			? new Texture2D { width = BinaryPrimitives.ReadInt32BigEndian(bytes.AsSpan(16)), height = BinaryPrimitives.ReadInt32BigEndian(bytes.AsSpan(20)) }
-			: null;
+		public Texture2D texture {
+			get {
+				Texture2D texture = new Texture2D(8, 8);
+				texture.LoadImage(bytes);
+				return texture;
+			}
+		}
 	}
 
 	public class WWWForm {

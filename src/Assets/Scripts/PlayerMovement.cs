@@ -598,7 +598,7 @@ public class PlayerMovementScript : MonoBehaviour {
                 if(PlayerPrefs.GetInt("record")<12)
                 {
 					PlayerPrefs.SetInt("record",choques);
-                	Social.ReportProgress("YOUR_ACHIEVEMENT_ID_12", choques, success => { });
+                	Social.ReportProgress("YOUR_ACHIEVEMENT_ID_12", 100.0, success => { });
 
                 }
                 break;
@@ -607,7 +607,7 @@ public class PlayerMovementScript : MonoBehaviour {
                 if(PlayerPrefs.GetInt("record")<18)
                 {
 					PlayerPrefs.SetInt("record",choques);
-					Social.ReportProgress("YOUR_ACHIEVEMENT_ID_18", choques, success => { });
+					Social.ReportProgress("YOUR_ACHIEVEMENT_ID_18", 100.0, success => { });
                 }
                 break;
             
@@ -615,7 +615,7 @@ public class PlayerMovementScript : MonoBehaviour {
                    if(PlayerPrefs.GetInt("record")<28)
                 {
 					PlayerPrefs.SetInt("record",choques);
-					Social.ReportProgress("YOUR_ACHIEVEMENT_ID_28", choques, success => { });
+					Social.ReportProgress("YOUR_ACHIEVEMENT_ID_28", 100.0, success => { });
                 }
                 break;
             
@@ -623,7 +623,7 @@ public class PlayerMovementScript : MonoBehaviour {
                 if(PlayerPrefs.GetInt("record")<36)
                 {
 					PlayerPrefs.SetInt("record",choques);
-					Social.ReportProgress("YOUR_ACHIEVEMENT_ID_36", choques, success => { });
+					Social.ReportProgress("YOUR_ACHIEVEMENT_ID_36", 100.0, success => { });
                 }
                 break;
             
@@ -631,7 +631,7 @@ public class PlayerMovementScript : MonoBehaviour {
                 if(PlayerPrefs.GetInt("record")<48)
                 {
 					PlayerPrefs.SetInt("record",choques);
-					Social.ReportProgress("YOUR_ACHIEVEMENT_ID_48", choques, success => { });
+					Social.ReportProgress("YOUR_ACHIEVEMENT_ID_48", 100.0, success => { });
                 }
                 break;
             
@@ -639,7 +639,7 @@ public class PlayerMovementScript : MonoBehaviour {
                if(PlayerPrefs.GetInt("record")<60)
                 {
 					PlayerPrefs.SetInt("record", choques);
-					Social.ReportProgress("YOUR_ACHIEVEMENT_ID_60", choques, success => { });
+					Social.ReportProgress("YOUR_ACHIEVEMENT_ID_60", 100.0, success => { });
                 }
                 break;
             
@@ -647,7 +647,7 @@ public class PlayerMovementScript : MonoBehaviour {
                 if(PlayerPrefs.GetInt("record")<80)
                 {
 					PlayerPrefs.SetInt("record",choques);
-					Social.ReportProgress("YOUR_ACHIEVEMENT_ID_80", choques, success => { });
+					Social.ReportProgress("YOUR_ACHIEVEMENT_ID_80", 100.0, success => { });
                 }
                 break;
             
@@ -655,7 +655,7 @@ public class PlayerMovementScript : MonoBehaviour {
                 if(PlayerPrefs.GetInt("record")<100)
                 {
 					PlayerPrefs.SetInt("record",choques);
-					Social.ReportProgress("YOUR_ACHIEVEMENT_ID_100", choques, success => { });
+					Social.ReportProgress("YOUR_ACHIEVEMENT_ID_100", 100.0, success => { });
                 }
                 break;
 

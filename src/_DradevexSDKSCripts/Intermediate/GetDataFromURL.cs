@@ -74,7 +74,7 @@ public class GetDataFromURL : MonoBehaviour {
 		
 		yield return imageURLWWW;
 		
-		if (imageURLWWW.texture != null){
+		if (imageURLWWW.error == null && new Texture2D(2, 2).LoadImage(imageURLWWW.bytes)){
 			Sprite NewSprite = new Sprite();
 			NewSprite = Sprite.Create(imageURLWWW.texture, new Rect(0,0, imageURLWWW.texture.width, imageURLWWW.texture.height), new Vector2(0.5f, 0.5f));
 			this.transform.GetComponent<SpriteRenderer>().sprite = NewSprite;
