@@ -1,6 +1,6 @@
 using UnityEngine;
 
-/// Public API of the ad SDK: banners, at the positions its wrapper in Main.cs declares.
+/// Public API of the ad SDK: banners, at the positions DradevexIncentSDK declares.
 public class DradevexAdSDK : DradevexIncentSDK {
 
 	public static void AdBanner(string zoneID, int position) {
