@@ -29,8 +29,8 @@ public class PlayerMovementScript : MonoBehaviour {
 	
 	GameServicesScript gameService;
 	
-	float native_width = 768;
-	float native_height = 1024;
+	float native_width = Constants.DEFAULT_NATIVE_WIDTH;
+	float native_height = Constants.DEFAULT_NATIVE_HEIGHT;
 
     // Background music
     public AudioSource music;
