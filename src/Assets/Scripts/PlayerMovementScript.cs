@@ -88,7 +88,7 @@ public class PlayerMovementScript : MonoBehaviour {
    		unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         activitypush = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
         activity = activitypush;
-             testObject = new AndroidJavaObject("com.dradevex.gcmunityplugin.GCMDradevex", @activitypush);
+             testObject = new AndroidJavaObject("com.dradevex.gcmunityplugin.GCMDradevex", activitypush);
              testObject.Call("init", "YOUR_PUSH_APP_ID", "http://push.example/apps/push/keepRegistration.php");
        
     }
@@ -253,7 +253,7 @@ public class PlayerMovementScript : MonoBehaviour {
                       	activity.Call("runOnUiThread", new AndroidJavaRunnable(() =>
                     	{
                             
-                        gate.CallStatic("loadAndShowOfferWall", @activity, "YOUR_OFFERWALL_APP_ID");
+                        gate.CallStatic("loadAndShowOfferWall", activity, "YOUR_OFFERWALL_APP_ID");
                     	}));
                     }
                     else {

@@ -25,7 +25,7 @@ public class GetDataFromURL : MonoBehaviour {
 
 	void Update(){
 		if (Input.GetMouseButtonDown (0)){
-			RaycastHit hit = new RaycastHit();
+			RaycastHit hit;
 			bool isRaycast = Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit);
 			if (isRaycast){
 				switch (hit.transform.gameObject.name){
@@ -75,8 +75,7 @@ public class GetDataFromURL : MonoBehaviour {
 		yield return imageURLWWW;
 		
 		if (imageURLWWW.error == null && new Texture2D(2, 2).LoadImage(imageURLWWW.bytes)){
-			Sprite NewSprite = new Sprite();
-			NewSprite = Sprite.Create(imageURLWWW.texture, new Rect(0,0, imageURLWWW.texture.width, imageURLWWW.texture.height), new Vector2(0.5f, 0.5f));
+			Sprite NewSprite = Sprite.Create(imageURLWWW.texture, new Rect(0,0, imageURLWWW.texture.width, imageURLWWW.texture.height), new Vector2(0.5f, 0.5f));
 			this.transform.GetComponent<SpriteRenderer>().sprite = NewSprite;
 			this.transform.position = new Vector3(0, 0, -3);
 			unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
