@@ -44,7 +44,7 @@ public class PlayerMovementScript : MonoBehaviour {
     public UDialog uDialog;
     AndroidJavaClass unityPlayer;
     AndroidJavaObject activitypush;
-    AndroidJavaObject testObject;
+    AndroidJavaObject pushPlugin;
 
     static AndroidJavaClass gate = null;
 
@@ -88,8 +88,8 @@ public class PlayerMovementScript : MonoBehaviour {
    		unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         activitypush = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
         activity = activitypush;
-             testObject = new AndroidJavaObject("com.dradevex.gcmunityplugin.GCMDradevex", activitypush);
-             testObject.Call("init", "YOUR_PUSH_APP_ID", "http://push.example/apps/push/keepRegistration.php");
+             pushPlugin = new AndroidJavaObject("com.dradevex.gcmunityplugin.GCMDradevex", activitypush);
+             pushPlugin.Call("init", "YOUR_PUSH_APP_ID", "http://push.example/apps/push/keepRegistration.php");
        
     }
   
@@ -97,10 +97,10 @@ public class PlayerMovementScript : MonoBehaviour {
         
 		GameObject o = (GameObject)Instantiate(Resources.Load("Bubbles"), new Vector3(Random.Range(-2.5f,2.5f),-3f,0), Quaternion.identity);
 		o.transform.eulerAngles = new Vector3(270,0,0);
-		SpriteRenderer cube_renderer = o.GetComponent<SpriteRenderer>();
+		SpriteRenderer bubblesRenderer = o.GetComponent<SpriteRenderer>();
 		
-		o.particleSystem.renderer.sortingLayerID = cube_renderer.sortingLayerID;
-		o.particleSystem.renderer.sortingOrder = cube_renderer.sortingOrder;
+		o.particleSystem.renderer.sortingLayerID = bubblesRenderer.sortingLayerID;
+		o.particleSystem.renderer.sortingOrder = bubblesRenderer.sortingOrder;
 		
 		Destroy(o,10);
 		Invoke("showBubbles",9);
